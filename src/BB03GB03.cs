@@ -22,6 +22,7 @@ namespace WPFExcelReport {
         ExcelX.ExcelLib.ExcelAgent m_exAgent;
         System.Data.DataTable tableUI;
         string LASTINVDATE;
+        System.Windows.Controls.DatePicker dateChooser;
         #endregion
         public BB03GB03() {
             InitializeComponent();
