@@ -42,6 +42,7 @@ namespace WPFExcelReport.Tests {
             System.Data.DataTable table = Query("L100");
             Xunit.Assert.Equal(2, table.Rows.Count);
             Xunit.Assert.Equal("L100-1", table.Rows[0]["BMBEM"]);
+            Xunit.Assert.Equal("", table.Rows[0]["TYPE"]);
             Xunit.Assert.Equal("纯棉纱", table.Rows[0]["GSGARNBEZ"]);
             Xunit.Assert.Equal("华纺", table.Rows[0]["SUPPLIER"]);
             Xunit.Assert.Equal("涤纶纱", table.Rows[1]["GSGARNBEZ"]);
