@@ -7,18 +7,16 @@ namespace ExcelStandIn {
         public Workbook ActiveWorkbook;
         public Application Workbooks { get { return this; } }
         public Workbook Open(string path) {
-            return ActiveWorkbook = new Workbook(this, path);
+            return ActiveWorkbook = new Workbook(this);
         }
     }
     public class Workbook {
         public Application Application;
-        public string Name;
         public string SavedAs;
         public bool Printed, Previewed;
         public System.Collections.Generic.List<Worksheet> Sheets = new System.Collections.Generic.List<Worksheet>();
-        public Workbook(Application app, string name) {
+        public Workbook(Application app) {
             Application = app;
-            Name = name;
         }
         public Workbook Worksheets { get { return this; } }
         public Worksheet this[int index] { get { return Sheets[index - 1]; } }
@@ -53,7 +51,7 @@ namespace ExcelStandIn {
         }
         public Range this[int row] { get { return this[row, 0]; } }
         public void Copy() {
-            Workbook book = new Workbook(Parent.Application, Name);
+            Workbook book = new Workbook(Parent.Application);
             Worksheet sheet = book[Name];
             foreach(var pair in Ranges) sheet.Ranges[pair.Key] = new Range { Value = pair.Value.Value, Hidden = pair.Value.Hidden };
             Parent.Application.ActiveWorkbook = book;
