@@ -113,14 +113,28 @@ namespace WPFExcelReport {
         //直接打印
         private void btnPrint_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            string strPrintType = "DirectPrint";
-            GenerateReport(strPrintType);
+            try
+            {
+                string strPrintType = "DirectPrint";
+                GenerateReport(strPrintType);
+            }
+            catch (System.Exception ex)
+            {
+                ReflectionStudio.Core.Events.Tracer.Error(ex.StackTrace, ex);
+            }
         }
         //打开打印预览
         private void btnPrintPreview_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            string strPrintType = "OpenExcel";
-            GenerateReport(strPrintType);
+            try
+            {
+                string strPrintType = "OpenExcel";
+                GenerateReport(strPrintType);
+            }
+            catch (System.Exception ex)
+            {
+                ReflectionStudio.Core.Events.Tracer.Error(ex.StackTrace, ex);
+            }
         }
         public void GenerateReport(string PrintType)
         {
@@ -236,6 +250,7 @@ namespace WPFExcelReport {
                 }
             } catch(System.Exception ex) {
                 ReflectionStudio.Core.Events.Tracer.Error(ex.StackTrace, ex);
+                throw;
             }
             return setResult;
         }
@@ -310,6 +325,7 @@ namespace WPFExcelReport {
                 setResult.Merge(dsResult);
             } catch(System.Exception ex) {
                 ReflectionStudio.Core.Events.Tracer.Error(ex.StackTrace, ex);
+                throw;
             }
             return setResult;
         }
@@ -379,6 +395,7 @@ namespace WPFExcelReport {
                 }
             } catch(System.Exception ex) {
                 ReflectionStudio.Core.Events.Tracer.Error(ex.StackTrace, ex);
+                throw;
             }
         }
         private void HideNullRows() {
