@@ -206,13 +206,13 @@ namespace WPFExcelReport {
         public BB03GB03Data(System.Collections.Generic.Dictionary<string, object> DicGlobalPara) : base(DicGlobalPara) {
 
         }
-        public System.Data.DataSet GetRawData(System.Data.DataRow dwABPOS) {
+        public System.Data.DataSet GetRawData(System.Data.DataRow dwUI) {
             System.Data.DataSet setResult = new System.Data.DataSet();
             System.Data.DataSet dsResult = new System.Data.DataSet();
             System.Data.DataSet dsSource = new System.Data.DataSet();
             System.Data.DataSet dsLIEFDAT = new System.Data.DataSet();
             System.Data.DataTable tableResult = null;
-            string LOT = dwABPOS["LOT"].ToString().Replace("'", "''");
+            string LOT = dwUI["LOT"].ToString().Replace("'", "''");
             try {
                 System.Data.OracleClient.OracleCommand orlReadCommand_ABPOS = OracleDB.CreateCommand();
                 orlReadCommand_ABPOS.CommandText = "SELECT trim(BMBEM) as BMBEM,TYPE,GABART,GABVAR,GSHANDLNR,"
@@ -255,15 +255,15 @@ namespace WPFExcelReport {
             return setResult;
         }
 
-        public System.Data.DataSet GetSUPPLIER(System.Data.DataRow dwUI) {
+        public System.Data.DataSet GetSUPPLIER(System.Data.DataRow dwPOSDATA) {
             string tableName = "SUPPLIER";
             System.Data.DataSet setResult = new System.Data.DataSet();
             System.Data.DataSet dsResult = new System.Data.DataSet();
             System.Data.DataTable tableResult = null;
-            string GPBESTTYP = dwUI["GPBESTTYP"].ToString();
-            string GPBESTKRS = dwUI["GPBESTKRS"].ToString().Replace("'", "''");
-            string GPBESTLFD = dwUI["GPBESTLFD"].ToString().Replace("'", "''");
-            string GPBESTPOS = dwUI["GPBESTPOS"].ToString().Replace("'", "''");
+            string GPBESTTYP = dwPOSDATA["GPBESTTYP"].ToString();
+            string GPBESTKRS = dwPOSDATA["GPBESTKRS"].ToString().Replace("'", "''");
+            string GPBESTLFD = dwPOSDATA["GPBESTLFD"].ToString().Replace("'", "''");
+            string GPBESTPOS = dwPOSDATA["GPBESTPOS"].ToString().Replace("'", "''");
             try {
                 if(GPBESTTYP == "V") {
                     orlReadCommand = OracleDB.CreateCommand();
@@ -286,7 +286,7 @@ namespace WPFExcelReport {
                             bytes = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(dwSUPPLIER[colName].ToString().Trim());
                             strString = System.Text.Encoding.GetEncoding("gb2312").GetString(bytes);
                             dwSUPPLIER[colName] = strString;
-                            dwUI["SUPPLIER"] = strString;
+                            dwPOSDATA["SUPPLIER"] = strString;
                         }
                     }
                 }
@@ -318,7 +318,7 @@ namespace WPFExcelReport {
                             bytes = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(dwSUPPLIER[colName].ToString().Trim());
                             strString = System.Text.Encoding.GetEncoding("gb2312").GetString(bytes);
                             dwSUPPLIER[colName] = strString;
-                            dwUI["SUPPLIER"] = strString;
+                            dwPOSDATA["SUPPLIER"] = strString;
                         }
                     }
                 }
@@ -380,16 +380,16 @@ namespace WPFExcelReport {
         #region 变量
         string filePath = @"C:\intex.w\Report\ZENVAREL\ZENVARELPlanningReport.xls";
         #endregion
-        public void FillInExcelData(System.Collections.ArrayList columns, System.Data.DataSet setSoruce, int xStart=2,int yStart=1){
+        public void FillInExcelData(System.Collections.ArrayList columns, System.Data.DataSet setSoruce, int rowStart=2,int colStart=1){
             try {
-                int rowNo = xStart;
-                int rowNo1 = yStart;
+                int rowNo = rowStart;
+                int colNo = colStart;
                 System.Data.DataTable dt = setSoruce.Tables[@"BB03GB03"];
                 foreach(System.Data.DataRow dr in dt.Rows) {
-                    rowNo1 = yStart;
+                    colNo = colStart;
                     foreach(string column in columns) {
-                        exAgent.SetCellValue(rowNo, rowNo1, dr[column].ToString());
-                        rowNo1 += 1;
+                        exAgent.SetCellValue(rowNo, colNo, dr[column].ToString());
+                        colNo += 1;
                     }
                     rowNo += 1;
                 }
