@@ -73,7 +73,6 @@ namespace WPFExcelReport {
                 dateChooser = (System.Windows.Controls.DatePicker)base.FindName("DateChooser");
                 setUI = (ReflectionStudio.Core.Database.INTEXDataSet)this.TryFindResource("iNTEXDataSet");
                 dwUI = tableUI.NewRow();
-                if(setUI != null) { }
             } catch (System.Exception ex) {
                 ReflectionStudio.Core.Events.Tracer.Error(ex.StackTrace, ex);
             }
@@ -138,8 +137,6 @@ namespace WPFExcelReport {
         }
         public void GenerateReport(string PrintType)
         {
-            System.Diagnostics.Process[] plist = System.Diagnostics.Process.GetProcessesByName("EXCEL");
-
             string strLOT = txtLOT.Text.Trim();
             using (new ReflectionStudio.Core.Helpers.LongOperation(this, "读取符合条件的记录"))
             {
@@ -208,9 +205,7 @@ namespace WPFExcelReport {
         }
         public System.Data.DataSet GetRawData(System.Data.DataRow dwUI) {
             System.Data.DataSet setResult = new System.Data.DataSet();
-            System.Data.DataSet dsResult = new System.Data.DataSet();
             System.Data.DataSet dsSource = new System.Data.DataSet();
-            System.Data.DataSet dsLIEFDAT = new System.Data.DataSet();
             System.Data.DataTable tableResult = null;
             string LOT = dwUI["LOT"].ToString().Replace("'", "''");
             try {
@@ -227,7 +222,6 @@ namespace WPFExcelReport {
                     SetDefault(tableResult);
                     byte[] bytes;
                     string ARTSTR = "";
-                    string strTableName = "";
                     string colName;
                     foreach(System.Data.DataRow dwPOSDATA in tableResult.Rows) {
                         colName = "GSHANDLNR";
@@ -275,7 +269,6 @@ namespace WPFExcelReport {
                     + "  AND A.ABFAUFPOS = '" + GPBESTPOS + "' ";
                     dsResult = Connect2Proxy(orlReadCommand);
                     if(dsResult.Tables.Count > 0) {
-                        dsResult.Tables[0].TableName = tableName;
                         tableResult = dsResult.Tables[0];
                         tableResult.TableName = tableName;
                         byte[] bytes;
@@ -307,7 +300,6 @@ namespace WPFExcelReport {
                     + "   AND A.EKSTPAUFPOS = '" + GPBESTPOS + "' ";
                     dsResult = Connect2Proxy(orlReadCommand);
                     if(dsResult.Tables.Count > 0) {
-                        dsResult.Tables[0].TableName = tableName;
                         tableResult = dsResult.Tables[0];
                         tableResult.TableName = tableName;
                         byte[] bytes;
@@ -338,7 +330,7 @@ namespace WPFExcelReport {
                 ReflectionStudio.Core.Events.EventDispatcher.Instance.RaiseStatus("查询开始", ReflectionStudio.Core.Events.StatusEventType.Start);
                 dsResult = GetRawData(dwUI);
                 setResult.Merge(dsResult);
-                ReflectionStudio.Core.Events.EventDispatcher.Instance.RaiseStatus("查询完成", ReflectionStudio.Core.Events.StatusEventType.Finished);
+                ReflectionStudio.Core.Events.EventDispatcher.Instance.RaiseStatus(strStatus, ReflectionStudio.Core.Events.StatusEventType.Finished);
             } catch(System.Exception ex) {
                 ReflectionStudio.Core.Events.Tracer.Error(ABPOS + ex.StackTrace, ex);
             }
